@@ -14,7 +14,7 @@ public class DeadAfterTime : MonoBehaviour
     void Update()
     {
         // Time accumulates only while playing, so other states delay removal.
-        if (GameManager.Instance.State == GameState.PLAYING)
+        if (GameManager.Instance.State == GameState.Run)
         {
             time += Time.deltaTime;
             if(time >= totalTime)

@@ -57,7 +57,7 @@ public class ProgressItem : MonoBehaviour
     void Update()
     {
         // The timer only advances during Playing. A totalTime of zero or less leaves the bar idle.
-        if (GameManager.Instance.State == Status.Playing && totalTime > 0)
+        if (GameManager.Instance.State == GameState.Run && totalTime > 0)
         {
             currentTime += Time.deltaTime;
             if (currentTime < totalTime)
