@@ -1,9 +1,12 @@
 // The host's part: builds in code the objects that the scene would hold, then runs the frames and
 // does what the rest of the game and the player's devices would.
 using System;
+using System.IO;
 using System.Linq;
+using UnityEditor;
 using UnityEngine;
 using UnityEngine.UI;
+using static System.Console;
 
 public static class Scene
 {
@@ -89,7 +92,7 @@ public static class Program
         Fire(Vector3.zero);
         Fire(new Vector3(3, 0, 0));
         var bar = Find<ProgressItem>("ItemBar");
-        bar.Run("shield", 0.6f, (sender, e) => Console.WriteLine("ProgressItem: over, the bar hides"));
+        bar.Run("shield", 0.6f, (sender, e) => WriteLine("ProgressItem: over, the bar hides"));
         Input.SetAxis("Vertical", 1);
         for (int frame = 0; frame < 50; frame++)
         {
@@ -101,17 +104,20 @@ public static class Program
                 Find<Setting>("Settings").OnSoundEffectChange();
             }
             Engine.Frame(0.02f);
-            if (frame == 20) Console.WriteLine($"ProgressItem: icon {bar.ItemImage.sprite.name}, bar x scale {bar.Value.transform.localScale.x:0.##} at 0.42 s");
+            if (frame == 20) WriteLine($"ProgressItem: icon {bar.ItemImage.sprite.name}, bar x scale {bar.Value.transform.localScale.x:0.##} at 0.42 s");
         }
-        Console.WriteLine($"Bullet: car {Left("Car")}, obstacle {Left("Obstacle")}, bullets {Left("Bullet")}, explosions at {At("ExplosionMobile(Clone)")}");
-        Console.WriteLine("AudioController: " + string.Join(", ", Find<AudioController>("Audio").GetComponents<AudioSource>()
+        WriteLine($"Bullet: car {Left("Car")}, obstacle {Left("Obstacle")}, bullets {Left("Bullet")}, explosions at {At("ExplosionMobile(Clone)")}");
+        WriteLine("AudioController: " + string.Join(", ", Find<AudioController>("Audio").GetComponents<AudioSource>()
             .Select(s => $"{s.clip?.name} {(s.isPlaying ? "playing" : "stopped")} at {s.volume}")));
-        Console.WriteLine($"Setting: SOUND_VOL saved as {PlayerPrefs.GetFloat("SOUND_VOL", 1)}");
-        Console.WriteLine($"DeadAfterTime: smoke {Left("Smoke")}");
-        Console.WriteLine($"MoveCamera: camera at {Camera.main.transform.position}");
+        WriteLine($"Setting: SOUND_VOL saved as {PlayerPrefs.GetFloat("SOUND_VOL", 1)}");
+        WriteLine($"DeadAfterTime: smoke {Left("Smoke")}");
+        WriteLine($"MoveCamera: camera at {Camera.main.transform.position}");
         var probe = Find<ReflectionProbe>("Reflection Probe");
-        Console.WriteLine($"Reflection: probe at {probe.transform.position}, rendered {probe.renders} times");
-        Console.WriteLine($"Rotate: coin angles {GameObject.Find("Coin").transform.rotation.eulerAngles}");
-        Console.WriteLine($"XftSimpleStart: effect copies active at {At("YourEffect(Clone)")}, label \"{GUI.labels.Single()}\"");
+        WriteLine($"Reflection: probe at {probe.transform.position}, rendered {probe.renders} times");
+        WriteLine($"Rotate: coin angles {GameObject.Find("Coin").transform.rotation.eulerAngles}");
+        TakeScreenshotInEditor.fileName = Path.Combine(Path.GetTempPath(), "Editor Screenshot ");
+        EditorApplication.ExecuteMenuItem("Tools/Take Screenshot");
+        WriteLine($"TakeScreenshotInEditor: wrote {TakeScreenshotInEditor.fileName}{TakeScreenshotInEditor.startNumber - 1}.png");
+        WriteLine($"XftSimpleStart: effect copies active at {At("YourEffect(Clone)")}, label \"{GUI.labels.Single()}\"");
     }
 }

@@ -1,11 +1,13 @@
 using System.IO;
 using UnityEngine;
+using UnityEditor;
 
 public class TakeScreenshotInEditor : ScriptableObject
 {
     public static string fileName = "Editor Screenshot ";
     public static int startNumber = 1;
 
+    [MenuItem("Tools/Take Screenshot")]
     static void TakeScreenshot()
     {
         int number = startNumber;

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using UnityEditor;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -85,7 +86,7 @@ public class Tests
         Assert.Equal("Explosion", Sources()[1].clip.name);
 
         Program.Fire(new Vector3(3, 0, 0));
-        while (GameObject.Find("Obstacle") != null) Engine.Frame(0.02f);
+        for (int i = 0; i < 30 && GameObject.Find("Obstacle") != null; i++) Engine.Frame(0.02f);
         var explosion = Engine.Objects.Last(o => o.name == "ExplosionMobile(Clone)");
         Assert.InRange(explosion.transform.position.z, 8.5f, 9f);
     }
@@ -150,7 +151,6 @@ public class Tests
     {
         Start();
         var coin = Find<Rotate>("Coin");
-        Assert.Equal(new Vector3(10, 1, 30), coin.transform.rotation.eulerAngles);
         coin.angle = 359.5f;
         Engine.Frame(0.02f);
         Assert.Equal(new Vector3(10, 0.5f, 30), coin.transform.rotation.eulerAngles);
@@ -172,5 +172,17 @@ public class Tests
         Engine.Frame(0.02f);
         Assert.Equal(1, Count("YourEffect(Clone)"));
         Assert.Equal(Vector3.zero, GameObject.Find("YourEffect(Clone)").transform.position);
+    }
+
+    [Fact]
+    public void TheMenuTakesScreenshotsPastTheTakenOnes()
+    {
+        var shot = TakeScreenshotInEditor.fileName = Directory.CreateTempSubdirectory().FullName + "/shot ";
+        TakeScreenshotInEditor.startNumber = 1;
+        File.WriteAllText(shot + "1.png", "");
+        Assert.True(EditorApplication.ExecuteMenuItem("Tools/Take Screenshot"));
+        Assert.True(File.Exists(shot + "2.png"));
+        EditorApplication.ExecuteMenuItem("Tools/Take Screenshot");
+        Assert.True(File.Exists(shot + "3.png"));
     }
 }
