@@ -22,7 +22,7 @@ public class Bullet : MonoBehaviour
             case "car":
             case "obstacle":
                 AudioController.Instance.Play("explosion");
-                var e = Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+                Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
                 // The hit collider's parent is destroyed, so the collider must sit on a child
                 // object.
                 Destroy(collider.transform.parent.gameObject);
@@ -41,7 +41,7 @@ public class Bullet : MonoBehaviour
         if (Physics.Raycast(ray, out hit, 1f, LayerMask.GetMask("Obstacle")))
         {
             AudioController.Instance.Play("explosion");
-            var e = Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
+            Instantiate(explosion, gameObject.transform.position, Quaternion.identity);
             Destroy(hit.transform.parent.gameObject);
             Destroy(gameObject);
         }

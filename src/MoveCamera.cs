@@ -11,8 +11,6 @@ public class MoveCamera : MonoBehaviour
         float moveZ = Input.GetAxis("Vertical");
         float moveY = Input.GetAxis("Fire1");
         float backY= Input.GetAxis("Fire2");
-        Vector3 forward = transform.forward;
-        forward.y = 0;
 
         // Movement uses world axes, not camera facing: Vertical input slides along world X
         // (positive moves left), Horizontal along world Z.

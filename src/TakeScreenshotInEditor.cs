@@ -11,13 +11,13 @@ public class TakeScreenshotInEditor : ScriptableObject
     static void TakeScreenshot()
     {
         int number = startNumber;
-        string num = string.Empty + number;
+        string num = number.ToString();
         // Skips numbers whose file already exists; startNumber then resumes the search just past
         // the chosen number.
         while (File.Exists(fileName + num + ".png"))
         {
             number++;
-            num = string.Empty + number;
+            num = number.ToString();
         }
         startNumber = number + 1;
         ScreenCapture.CaptureScreenshot(fileName + num + ".png");

@@ -12,7 +12,7 @@ public class XftSimpleStart : MonoBehaviour
         {
             // Each click spawns a separate copy at the origin; YourEffect must be assigned, or
             // this throws.
-            GameObject go = Instantiate(YourEffect.gameObject, Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(YourEffect.gameObject, Vector3.zero, Quaternion.identity);
             XffectComponent comp = go.GetComponent<XffectComponent>();
             // The spawned copy is started here.
             comp.Active();
