@@ -15,7 +15,7 @@ public class ProgressItem : MonoBehaviour
 
     private Dictionary<string, Sprite> dicItems = new Dictionary<string, Sprite>();
 
-    System.EventHandler finishHandler = null;
+    EventHandler finishHandler = null;
 
     // Start is called before the first frame update
     void Start()
@@ -28,13 +28,13 @@ public class ProgressItem : MonoBehaviour
     /// chosen sprite is the one whose name starts with item, ignoring case. If none matches, the
     /// old sprite stays.
     /// </summary>
-    public void Run(string item, float time, System.EventHandler finishHandler)
+    public void Run(string item, float time, EventHandler finishHandler)
     {
-        foreach (var _item in items)
+        foreach (var sprite in items)
         {
-            if (!dicItems.ContainsKey(_item.name.ToLower()))
+            if (!dicItems.ContainsKey(sprite.name.ToLower()))
             {
-                dicItems.Add(_item.name.ToLower(), _item);
+                dicItems.Add(sprite.name.ToLower(), sprite);
             }
         }
 
@@ -42,11 +42,11 @@ public class ProgressItem : MonoBehaviour
 
         totalTime = time;
 
-        foreach (var _item in dicItems)
+        foreach (var entry in dicItems)
         {
-            if (_item.Key.ToLower().IndexOf(item.ToLower()) == 0)
+            if (entry.Key.ToLower().IndexOf(item.ToLower()) == 0)
             {
-                ItemImage.sprite = dicItems[_item.Key];
+                ItemImage.sprite = dicItems[entry.Key];
             }
         }
 
